@@ -1,6 +1,4 @@
 using System;
-using Enterprise.Common.Globalization;
-using Enterprise.Common.InputValidation;
 using Enterprise.Common.Licensing;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.Localizing;
@@ -10,7 +8,6 @@ using Enterprise.Containers.Licensing;
 using Enterprise.Eka.Interfaces;
 using Enterprise.Eka.Interfaces.Licensing;
 using Enterprise.Ui.Mmc;
-using Enterprise.Ui.Mmc.HelpFileProvider;
 using Enterprise.Ui.Mmc.InputServices;
 using Enterprise.Ui.Mmc.Presentation.AsyncOperations;
 
@@ -22,6 +19,22 @@ namespace Enterprise.Installation.PostInstallationWizard.Containers
     /// </summary>
     public sealed class LicensingPiwContainerArguments : LicensingContainerArguments
     {   
+        public LicensingPiwContainerArguments(LiteContainerScope container,
+                                              Func<IResourceProvider> resourceProvider,
+                                              Func<IDialogPresenter> dialogPresenter,
+                                              Func<ISynchronizationContext> synchronizationContext,
+                                              Func<IConfirmationRequester> confirmationRequester,
+                                              Func<IUserNotifier> userNotifier,
+                                              Func<ITrackableAsyncOperationPerformer> trackableAsyncOperationPerformer)
+            : base(container, resourceProvider, GetEmptyProxySettings)
+        {
+            DialogPresenter = dialogPresenter;
+            SynchronizationContext = synchronizationContext;
+            ConfirmationRequester = confirmationRequester;
+            UserNotifier = userNotifier;
+            TrackableAsyncOperationPerformer = trackableAsyncOperationPerformer;
+        }
+
         public Func<IDialogPresenter> DialogPresenter { get; private set; }
         public Func<ISynchronizationContext> SynchronizationContext { get; private set; }
         public Func<IConfirmationRequester> ConfirmationRequester { get; private set; }

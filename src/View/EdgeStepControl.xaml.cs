@@ -1,0 +1,10 @@
+namespace Enterprise.Installation.PostInstallationWizard.View
+{
+	public partial class EdgeStepControl
+	{
+		public EdgeStepControl()
+		{
+			InitializeComponent();
+		}
+	}
+}

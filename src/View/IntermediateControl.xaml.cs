@@ -1,0 +1,10 @@
+namespace Enterprise.Installation.PostInstallationWizard.View
+{
+	public partial class IntermediateControl
+	{
+		public IntermediateControl()
+		{
+			InitializeComponent();
+		}
+	}
+}
