@@ -33,8 +33,9 @@ namespace Enterprise.Installation.PostInstallationWizard
 		protected override void OnClosing(CancelEventArgs cancelEventArgs)
 		{
 			// Every close attempt goes through the closer, which may cancel the close and route it
-			// to the cancel command instead.
+			// to the cancel command instead; the Closing event is raised after it.
 			DialogCloser.ProcessFormClosingEvent(cancelEventArgs);
+			base.OnClosing(cancelEventArgs);
 		}
 	}
 }
