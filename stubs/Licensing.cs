@@ -41,12 +41,10 @@ namespace Enterprise.Containers.Licensing
 		{
 			Container = container;
 			ResourceProvider = resourceProvider;
-			ProxySettings = proxySettings;
 		}
 
 		public LiteContainerScope Container { get; private set; }
 		public Func<IResourceProvider> ResourceProvider { get; private set; }
-		public Func<ProxySettings> ProxySettings { get; private set; }
 	}
 
 	public sealed class LicensingInfrastructureContainer : LiteContainerBase

@@ -12,23 +12,14 @@ using Enterprise.Ui.Mmc.Presentation.ViewModel;
 namespace Enterprise.Ui.Mmc.Presentation.Controls.Licensing.ViewModel
 {
 	/// <summary>
-	/// The UI services the licensing control works with.
+	/// The UI services handed to the licensing control; the stand-in control asks nothing of them.
 	/// </summary>
 	public sealed class LicensingUiServices
 	{
 		public LicensingUiServices(IDialogPresenter dialogPresenter, IConfirmationRequester confirmationRequester,
 			IUserNotifier userNotifier, ITrackableAsyncOperationPerformer trackableAsyncOperationPerformer)
 		{
-			DialogPresenter = dialogPresenter;
-			ConfirmationRequester = confirmationRequester;
-			UserNotifier = userNotifier;
-			TrackableAsyncOperationPerformer = trackableAsyncOperationPerformer;
 		}
-
-		public IDialogPresenter DialogPresenter { get; private set; }
-		public IConfirmationRequester ConfirmationRequester { get; private set; }
-		public IUserNotifier UserNotifier { get; private set; }
-		public ITrackableAsyncOperationPerformer TrackableAsyncOperationPerformer { get; private set; }
 	}
 
 	public sealed class LicensingViewModel : ViewModelBase
