@@ -38,8 +38,7 @@ namespace Enterprise.Installation.PostInstallationWizard
 			IEnumerable<string> features = featuresList.Split(FeatureSeparator);
 			// Feature names are matched to TFeature members ignoring case; any unknown name throws
 			// and fails the whole parse.
-			IEnumerable<TFeature> tpFeatures = features.Select(feature => (TFeature)Enum.Parse(typeof(TFeature), feature, true));
-			return tpFeatures.ToList();
+			return features.Select(feature => (TFeature)Enum.Parse(typeof(TFeature), feature, true)).ToList();
 		}
 	}
 }

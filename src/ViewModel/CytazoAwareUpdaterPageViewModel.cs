@@ -20,8 +20,7 @@ namespace Enterprise.Installation.PostInstallationWizard.ViewModel
 			get
 			{
 				// Rebuilt on every read, so it always reflects the current proxy settings.
-				IEnumerable<string> errorMessages = GetErrorMessages();
-				return new Configuration.Validation.ValidationResult(errorMessages.ToArray());
+				return new Configuration.Validation.ValidationResult(GetErrorMessages().ToArray());
 			}
 		}
 
